@@ -29,9 +29,9 @@ namespace DemoTree
             try
             {
                 _wsCBD.saveCBDLogCompleted += new saveCBDLogCompletedEventHandler(saveCBDLogCompleted);
-                // Returns without waiting for the service; the static user fields are read at this
-                // call, so later changes don't affect this record.
-                _wsCBD.saveCBDLogAsync(PLACE, FLNAME, inActivity, "", DEPARTMENT, POSITION);
+                // Waits for the service's answer, so the record is sent before the program ends;
+                // a refused connection is caught below.
+                _wsCBD.saveCBDLog(PLACE, FLNAME, inActivity, "", DEPARTMENT, POSITION);
             }
             catch (Exception ex){ }
         }

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace DemoTree.Tests
@@ -32,6 +33,33 @@ namespace DemoTree.Tests
             }
             string record = Assert.Single(records);
             Assert.Equal(new[] { "ห้องตรวจ 2", "สมหญิง รักดี", "Result", code, "ฉุกเฉิน", "แพทย์" }, record.Split('\t').Skip(1));
+        }
+
+        /// <summary>
+        /// The logout button ends the message loop, so FormCBD runs it on a thread of its own, as
+        /// the program's main thread does, and no quit reaches the tests' thread.
+        /// </summary>
+        [Fact]
+        public void LogoutButton_LeavesOneLogoutRecordBeforeTheProgramEnds()
+        {
+            string log = Environment.GetEnvironmentVariable("WS_CBD_LOG");
+            GlobalAccess.FLNAME = "ผู้ใช้ " + Guid.NewGuid().ToString("N");
+            GlobalAccess.POSITION = "พยาบาล";
+            GlobalAccess.DEPARTMENT = "ผู้ป่วยนอก";
+            GlobalAccess.PLACE = "ห้องตรวจ 1";
+            Thread program = new Thread(() =>
+            {
+                FormCBD form = new FormCBD();
+                form.Shown += (s, e) => ((Button)form.Controls.Find("btnLogout", true)[0]).PerformClick();
+                Application.Run(form);
+            });
+            program.SetApartmentState(ApartmentState.STA);
+
+            program.Start();
+            Assert.True(program.Join(60000), "the logout ends the program's message loop");
+
+            string record = Assert.Single(File.ReadAllLines(log), l => l.Contains(GlobalAccess.FLNAME));
+            Assert.Equal(new[] { "ห้องตรวจ 1", GlobalAccess.FLNAME, "logout", "", "ผู้ป่วยนอก", "พยาบาล" }, record.Split('\t').Skip(1));
         }
     }
 }
