@@ -39,6 +39,7 @@ INSERT INTO QUESTANSWER VALUES ('131', '130', 'น้อยกว่า 1 วั
 INSERT INTO QUESTANSWER VALUES ('132', '131', 'CBD-G02', 'urn:mindjet:FlagGreen');
 INSERT INTO QUESTANSWER VALUES ('133', '130', 'มากกว่า 1 วัน', '');
 INSERT INTO QUESTANSWER VALUES ('134', '133', 'CBD-Y02', 'urn:mindjet:FlagYellow');
+INSERT INTO QUESTANSWER VALUES ('135', '130', 'จำไม่ได้', '');
 
 INSERT INTO QUESTANSWER VALUES ('200', '2', 'เจ็บหน้าอก', '');
 INSERT INTO QUESTANSWER VALUES ('210', '200', 'เจ็บแน่นหน้าอกขณะพักหรือไม่', 'urn:mindjet:QuestionMark');

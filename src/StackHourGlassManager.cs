@@ -26,12 +26,14 @@ namespace DemoTree
         }
 
         /// <summary>
-        /// Returns the newest entry without removing it. On an empty stack the index is -1, which
+        /// Removes the newest entry and returns it. On an empty stack the index is -1, which
         /// throws.
         /// </summary>
         public HourGlass pop()
         {
-            return (HourGlass)Global.AL_Stack[Global.AL_Stack.Count - 1];
+            HourGlass HG_HourGLass = (HourGlass)Global.AL_Stack[Global.AL_Stack.Count - 1];
+            Global.AL_Stack.RemoveAt(Global.AL_Stack.Count - 1);
+            return HG_HourGLass;
         } 
        
     }

@@ -76,7 +76,7 @@ namespace DemoTree.Tests
             Assert.Equal("เริ่มต้นคำถาม CBD", root.Text);
             Assert.Equal(new[] { "ปวดศีรษะ", "มีไข้ร่วมด้วยหรือไม่", "ปวดมานานเท่าใด" }, Texts(root));
             Assert.Equal(new[] { "มีไข้สูง", "มีไข้ต่ำ", "ไม่มีไข้" }, Texts(root.Nodes[1]));
-            Assert.Equal(new[] { "น้อยกว่า 1 วัน", "มากกว่า 1 วัน" }, Texts(root.Nodes[2]));
+            Assert.Equal(new[] { "น้อยกว่า 1 วัน", "มากกว่า 1 วัน", "จำไม่ได้" }, Texts(root.Nodes[2]));
             Assert.All(root.Nodes[1].Nodes.Cast<TreeNode>(), n => Assert.Equal(2, n.ImageIndex));
         }
 
@@ -117,6 +117,20 @@ namespace DemoTree.Tests
             Click("ไม่มีไข้");
 
             Assert.Equal(System.Drawing.Color.WhiteSmoke, Find("ปวดมานานเท่าใด").BackColor);
+        }
+
+        [Fact]
+        public void DeadEndUnderTheLastQuestion_PutsTheStoredFollowUpBackOnce()
+        {
+            Click("มีไข้ต่ำ");
+            TreeNode answer = Find("มีไข้ต่ำ");
+
+            Click("จำไม่ได้");
+            Assert.Equal(new[] { "มีอาการใดต่อไปนี้บ้าง", "มีอาการใดต่อไปนี้บ้าง" }, Texts(answer));
+            Assert.Equal(System.Drawing.Color.WhiteSmoke, answer.Nodes[1].BackColor);
+
+            Click("จำไม่ได้");
+            Assert.Equal(2, answer.Nodes.Count);
         }
 
         [Fact]
