@@ -119,7 +119,7 @@ namespace DemoTree
                     i_Start++;
 
                 }
-                i_number = int.Parse(S_Current_Condition[i_Start].ToString());
+                i_number = int.Parse(S_Current_Condition.Substring(i_Start));
 
                 if (S_Symbol == "<")
                 {

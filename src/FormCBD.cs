@@ -279,7 +279,12 @@ namespace DemoTree
         public void genTree(string module)
         {
             // A new tree per call, so the previous tree and its AfterSelect subscription are not
-            // reused.
+            // reused; the previous one is disposed first.
+            if (ZTDM_Tree != null)
+            {
+                ZTDM_Tree.TD_BaseTree.Dispose();
+                ZTDM_Tree.Dispose();
+            }
             ZTDM_Tree = new TreeDesignManager(null);
             try
             {
@@ -350,13 +355,18 @@ namespace DemoTree
         #region public member functions (1)
         /// <summary>
         /// A child carrying the selected node's own tag is added first, and the rows linked to the
-        /// tag's Id_Real are added beneath that child.
+        /// tag's Id_Real are added beneath that child. A node that already has children is left
+        /// as it is.
         /// </summary>
         public void treeView_AfterSelect(Object sender, TreeViewEventArgs e)
         {
             ///ใช้ในกรณี ต้อง  ใช้ sender เพือ  render ก่อนเริ่มต้นการทำงานของ Event
             MessageBox.Show("ddddd");
             TreeNode tn_SelectNode = e.Node;
+            if (ZTDM_Tree.checkNodeInside(tn_SelectNode) != 0)
+            {
+                return;
+            }
             NodeTag NT_tag = (NodeTag)tn_SelectNode.Tag;
             TreeNode TN_Tree = ZTDM_Tree.createChildNode(NT_tag, tn_SelectNode);
 

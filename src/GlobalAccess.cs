@@ -28,6 +28,7 @@ namespace DemoTree
         {
             try
             {
+                _wsCBD.saveCBDLogCompleted -= new saveCBDLogCompletedEventHandler(saveCBDLogCompleted);
                 _wsCBD.saveCBDLogCompleted += new saveCBDLogCompletedEventHandler(saveCBDLogCompleted);
                 // Waits for the service's answer, so the record is sent before the program ends;
                 // a refused connection is caught below.
@@ -43,6 +44,7 @@ namespace DemoTree
         {
             try
             {
+                _wsCBD.saveCBDLogCompleted -= new saveCBDLogCompletedEventHandler(saveCBDLogCompleted);
                 _wsCBD.saveCBDLogCompleted += new saveCBDLogCompletedEventHandler(saveCBDLogCompleted);
                 _wsCBD.saveCBDLogAsync(PLACE, FLNAME, inActivity, inDetail, DEPARTMENT, POSITION);
             }

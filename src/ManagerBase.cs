@@ -23,20 +23,29 @@ namespace DemoTree
             // Stays empty when the query returns no row or when any step throws, so callers get an
             // empty string in both cases.
             string RealQuestId = "";
+            OleDbDataReader dr = null;
             try
             {
                 command.OpenConnetionManual();
-                OleDbDataReader dr = command.getReader(S_SqlQuery);
+                dr = command.getReader(S_SqlQuery);
                 // Only the first row is read and any later rows are ignored.
                 if (dr.Read())
                 {
                     RealQuestId = dr["ANSWER_ID_REAL"].ToString();
                 }
-                command.CloseConnectionManual();
             }
             catch (Exception exx)
             {
 
+            }
+            finally
+            {
+                // The reader and the connection are closed on success and on failure alike.
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                command.CloseConnectionManual();
             }
             return RealQuestId;
         }
@@ -47,19 +56,27 @@ namespace DemoTree
         {
             // Same rule as the answer lookup: empty on no row or on any exception.
             string RealModuleId = "";
+            OleDbDataReader dr = null;
             try
             {
                 command.OpenConnetionManual();
-                OleDbDataReader dr = command.getReader(S_SqlQuery);
+                dr = command.getReader(S_SqlQuery);
                 if (dr.Read())
                 {
                     RealModuleId = dr["SERIE_ID_REAL"].ToString();
                 }
-                command.CloseConnectionManual();
             }
             catch (Exception ex)
             {
 
+            }
+            finally
+            {
+                if (dr != null)
+                {
+                    dr.Close();
+                }
+                command.CloseConnectionManual();
             }
             return RealModuleId;
         }

@@ -286,10 +286,13 @@ namespace DemoTree
                                 // follow-ups are visible without another click.
                                 GenNextNoAnswer(TN_NodeChild);
                                 StackHourGlassManager shgm = new StackHourGlassManager();
-                                // The clicked node is pushed once per loaded row, paired with that
-                                // row's tag. The stack is popped later when a branch ends and
-                                // there is no next question.
-                                shgm.push(cTN_eNode, NT_Tag);
+                                // Only an Hourglass row is pushed, paired with the clicked node.
+                                // The stack is popped later when a branch ends and there is no
+                                // next question.
+                                if (NT_Tag.getS_Icon_Text == "urn:mindjet:Hourglass")
+                                {
+                                    shgm.push(cTN_eNode, NT_Tag);
+                                }
                             }
 
                             // A NoEntry answer ("none of the above") derives the next question
@@ -828,8 +831,8 @@ namespace DemoTree
 
         /// <summary>
         /// Pre-loads one node the same way as a click, used for each child added by the click
-        /// handler. Rows are always added, and the node is pushed on the hourglass stack after each
-        /// row.
+        /// handler. Rows are always added, and the node is pushed on the hourglass stack with each
+        /// Hourglass row.
         /// </summary>
         public void GenNextNoAnswer(TreeNode TN_Node)
         {
@@ -939,9 +942,12 @@ namespace DemoTree
 
                             }
                             StackHourGlassManager shgm = new StackHourGlassManager();
-                            // As in the click handler, one push happens per row, pairing this node
-                            // with the row's tag.
-                            shgm.push(cTN_eNode, NT_Tag);
+                            // As in the click handler, only an Hourglass row is pushed, pairing
+                            // this node with the row's tag.
+                            if (NT_Tag.getS_Icon_Text == "urn:mindjet:Hourglass")
+                            {
+                                shgm.push(cTN_eNode, NT_Tag);
+                            }
                         }
 
                         if (NT_Tag.getS_Icon_Text == "urn:mindjet:NoEntry")

@@ -11,6 +11,7 @@ namespace DemoTree.Tests
     {
         [Theory]
         [InlineData(">= 3", 3, 2)]
+        [InlineData(">= 10", 10, 9)]
         [InlineData(">3", 4, 3)]
         [InlineData("<= 2", 2, 3)]
         [InlineData("<2", 1, 2)]

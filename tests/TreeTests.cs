@@ -41,10 +41,15 @@ namespace DemoTree.Tests
                 .Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(Find(text), button, 1, 0, 0) });
         }
 
-        /// <summary>
-        /// Runs the click with a timer that answers the message box it opens; true if one opened.
-        /// </summary>
         private bool ClickAnswering(string text, DialogResult answer, MouseButtons button = MouseButtons.Left)
+        {
+            return Answering(() => Click(text, button), answer);
+        }
+
+        /// <summary>
+        /// Runs the action with a timer that answers the message box it opens; true if one opened.
+        /// </summary>
+        private static bool Answering(Action action, DialogResult answer)
         {
             bool answered = false;
             Timer timer = new Timer { Interval = 100 };
@@ -58,7 +63,7 @@ namespace DemoTree.Tests
                 }
             };
             timer.Start();
-            Click(text, button);
+            action();
             timer.Dispose();
             return answered;
         }
@@ -119,18 +124,54 @@ namespace DemoTree.Tests
             Assert.Equal(System.Drawing.Color.WhiteSmoke, Find("ปวดมานานเท่าใด").BackColor);
         }
 
-        [Fact]
-        public void DeadEndUnderTheLastQuestion_PutsTheStoredFollowUpBackOnce()
+        /// <summary>
+        /// The follow-up is loaded by a click, or by the pre-load that a click runs on each new child.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void DeadEndUnderTheLastQuestion_PutsNoShownFollowUpBackAgain(bool byClick)
         {
-            Click("มีไข้ต่ำ");
+            if (byClick)
+            {
+                Click("มีไข้ต่ำ");
+            }
+            else
+            {
+                ((TreeDesign)tree).GenNextNoAnswer(Find("มีไข้ต่ำ"));
+            }
             TreeNode answer = Find("มีไข้ต่ำ");
 
             Click("จำไม่ได้");
-            Assert.Equal(new[] { "มีอาการใดต่อไปนี้บ้าง", "มีอาการใดต่อไปนี้บ้าง" }, Texts(answer));
-            Assert.Equal(System.Drawing.Color.WhiteSmoke, answer.Nodes[1].BackColor);
+            Assert.Equal(new[] { "มีอาการใดต่อไปนี้บ้าง" }, Texts(answer));
+        }
+
+        [Fact]
+        public void DeadEndUnderTheLastQuestion_PutsAStoredHourglassQuestionBackOnce()
+        {
+            TreeNode answer = Find("มีไข้ต่ำ");
+            new StackHourGlassManager().push(answer, new NodeTag("ถามภายหลัง", "urn:mindjet:Hourglass", "999", "113", 0));
+            Global.B_FirstTime = true;
 
             Click("จำไม่ได้");
-            Assert.Equal(2, answer.Nodes.Count);
+            Click("จำไม่ได้");
+
+            Assert.Equal(new[] { "ถามภายหลัง" }, Texts(answer));
+            Assert.Equal(System.Drawing.Color.WhiteSmoke, answer.Nodes[0].BackColor);
+        }
+
+        [Fact]
+        public void SelectingANodeTwice_AddsItsCopyAndFollowUpOnce()
+        {
+            TreeNode answer = Find("มีไข้ต่ำ");
+
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.True(Answering(() => form.treeView_AfterSelect(tree, new TreeViewEventArgs(answer)), DialogResult.OK));
+            }
+
+            Assert.Equal(new[] { "มีไข้ต่ำ" }, Texts(answer));
+            Assert.Equal(new[] { "มีอาการใดต่อไปนี้บ้าง" }, Texts(answer.Nodes[0]));
         }
 
         [Fact]
