@@ -51,8 +51,7 @@ namespace DemoTree
             S_SQLModule += "WHERE SERIE.DISPLAY_ORDER <> 0 ";
             S_SQLModule += "ORDER BY SERIE.DISPLAY_ORDER";
 
-            DataSet DT_ModuleSet = new DataSet();
-            DT_ModuleSet = ZB_Base.getModuleList(S_SQLModule);
+            DataSet DT_ModuleSet = ZB_Base.getModuleList(S_SQLModule);
             
             return DT_ModuleSet;
         }

@@ -79,8 +79,6 @@ using System.Data.OleDb;
         /// <param name="paramValue">Value of the parameter</param>
         public void AddInputParameter(string paramName, object paramValue)
         {
-            OleDbParameter tmpparam = new OleDbParameter(paramName, paramValue);
-            tmpparam.Direction = ParameterDirection.Input;
             _orcCommand.Parameters.Add(paramName, paramValue);
         }
 

@@ -261,9 +261,7 @@ namespace DemoTree
         {
             ////Binding Dropdownlist
             AnswerManager objAnswer1 = new AnswerManager();
-            DataSet dsCombo = new DataSet();
-
-            dsCombo = objAnswer1.getModuleList();
+            DataSet dsCombo = objAnswer1.getModuleList();
             for (int i = 0; i < dsCombo.Tables[0].Rows.Count; i++)
             {
                 ddlModule.Items.Add(dsCombo.Tables[0].Rows[i][0].ToString());
@@ -317,7 +315,7 @@ namespace DemoTree
             NodeTag ZNT_Node_Current = ZAM_Answer.NT_GenNode(DT_Question_Current, 0, 1);
             // The module node goes under the root, and the questions found below are added as its
             // siblings under the root.
-            TreeNode ZTN_Node_ChileModule = ZTDM_Tree.createChildNode(ZNT_Node_Current, Global.TN_Root); ///Class Manager นั้น จะเป็นการ สร้าง Node ลูกต่อจาก Node ปัจบัน
+            ZTDM_Tree.createChildNode(ZNT_Node_Current, Global.TN_Root); ///Class Manager นั้น จะเป็นการ สร้าง Node ลูกต่อจาก Node ปัจบัน
             ///หลังจากทำ Loop เสร็จ จะ เลือก Node แรกของชุดนั้น มา Generate ลูก ต่อไป
 
             DT_Question_Current = ZAM_Answer.ZNT_getQuestion(ZNT_Node_Current.getS_Answer_Id_Real);

@@ -85,13 +85,11 @@ namespace DemoTree
         /// </summary>
         public DataTable S_GetRealObject(string S_SqlQuery)
         {
-            DataTable dt = null;
             command.SetCommandText(S_SqlQuery);
             DataSet ds = command.ExecuteToDataSet();
             // Only the first table of the result is returned. Errors are not caught here and reach
             // the caller.
-            dt = ds.Tables[0];
-            return dt;
+            return ds.Tables[0];
         }
         public NodeTag ZNT_GetFirstQestion(string S_SqlQuery)
         {
@@ -100,9 +98,7 @@ namespace DemoTree
         }
         public DataSet getModuleList(String strSql)
         {
-            DataSet getModuleList = new DataSet();
-            getModuleList = command.reqDBQuery(strSql);
-            return getModuleList;
+            return command.reqDBQuery(strSql);
         }
     }
 }

@@ -86,8 +86,6 @@ namespace DemoTree
                 {
 
                     TreeNode TN_temp = e.Node;
-                    TreeNode TN_gNodeMap = new TreeNode();
-                    TN_gNodeMap = TN_temp;
 
                     NodeTag NT_Tag = (NodeTag)TN_temp.Tag;
                     EventManager em = new EventManager();
@@ -112,21 +110,19 @@ namespace DemoTree
                                 }
                             }
 
-                            NodeTag _NT_Tag = (NodeTag)TN_temp.Tag;
-                            String S_gAnswerId = _NT_Tag.getS_Answer_Id_Real;
                             DataTable DT_gAns = null;
 
 
                             // For icons that B_CheckOtherCase accepts, the back end is queried by
                             // the icon text instead of the answer id. The same switch is used
                             // everywhere children are loaded.
-                            if (em.B_CheckOtherCase(_NT_Tag.getS_Icon_Text) == true)
+                            if (em.B_CheckOtherCase(NT_Tag.getS_Icon_Text) == true)
                             {
-                                DT_gAns = am.ZNT_getQuestion(_NT_Tag.getS_Icon_Text);
+                                DT_gAns = am.ZNT_getQuestion(NT_Tag.getS_Icon_Text);
                             }
                             else
                             {
-                                DT_gAns = am.ZNT_getQuestion(_NT_Tag.getS_Answer_Id_Real);
+                                DT_gAns = am.ZNT_getQuestion(NT_Tag.getS_Answer_Id_Real);
                             }
 
                             for (int i = 0; i < DT_gAns.Rows.Count; i++)
@@ -136,14 +132,14 @@ namespace DemoTree
                                 // Under a Check node, JudgeHammer rows are skipped. Under a
                                 // QuestionMark node, every row is added. Under any other icon,
                                 // nothing is added, so the node stays empty.
-                                if (_NT_Tag.getS_Icon_Text == "urn:mindjet:Check")
+                                if (NT_Tag.getS_Icon_Text == "urn:mindjet:Check")
                                 {
                                     if (_NT_eNode.getS_Icon_Text != "urn:mindjet:JudgeHammer")
                                     {
                                         tdm.createChildNode(_NT_eNode, TN_temp);
                                     }
                                 }
-                                else if (_NT_Tag.getS_Icon_Text == "urn:mindjet:QuestionMark")
+                                else if (NT_Tag.getS_Icon_Text == "urn:mindjet:QuestionMark")
                                 {
                                     tdm.createChildNode(_NT_eNode, TN_temp);
                                 }
@@ -251,7 +247,6 @@ namespace DemoTree
 
                                 NodeTag _NT_Tag_Child = (NodeTag)TN_NodeChild.Tag;
 
-                                String S_gAnswerId = _NT_Tag_Child.getS_Answer_Id_Real;
                                 DataTable DT_gAns = null;
 
                                 EventManager em = new EventManager();
@@ -366,7 +361,6 @@ namespace DemoTree
                                         TreeNode TN_NodeChild = tdm.createChildNode(NT_Tag, cTN_eNode);
                                         NodeTag _NT_Tag_Child = (NodeTag)TN_NodeChild.Tag;
 
-                                        String S_gAnswerId = _NT_Tag_Child.getS_Answer_Id_Real;
                                         DataTable DT_gAns = null;
 
                                         EventManager em = new EventManager();
@@ -575,7 +569,6 @@ namespace DemoTree
 
                                     NodeTag _NT_Tag_Child = (NodeTag)TN_NodeChild.Tag;
 
-                                    String S_gAnswerId = _NT_Tag_Child.getS_Answer_Id_Real;
                                     DataTable DT_gAns = null;
 
                                     EventManager em = new EventManager();
@@ -669,7 +662,6 @@ namespace DemoTree
                                         TreeNode TN_NodeChild = tdm.createChildNode(NT_Tag, cTN_eNode);
                                         NodeTag _NT_Tag_Child = (NodeTag)TN_NodeChild.Tag;
 
-                                        String S_gAnswerId = _NT_Tag_Child.getS_Answer_Id_Real;
                                         DataTable DT_gAns = null;
 
                                         EventManager em = new EventManager();
@@ -782,8 +774,7 @@ namespace DemoTree
         /// </summary>
         public int checkNodeInside(TreeNode TN_Node)
         {
-            int i_add = TN_Node.Nodes.Count;
-            return i_add;
+            return TN_Node.Nodes.Count;
         }
 
         private void InitializeComponent()
@@ -910,7 +901,6 @@ namespace DemoTree
 
                             NodeTag _NT_Tag_Child = (NodeTag)TN_NodeChild.Tag;
 
-                            String S_gAnswerId = _NT_Tag_Child.getS_Answer_Id_Real;
                             DataTable DT_gAns = null;
 
                             EventManager em = new EventManager();
@@ -1007,7 +997,6 @@ namespace DemoTree
                                     TreeNode TN_NodeChild = tdm.createChildNode(NT_Tag, cTN_eNode);
                                     NodeTag _NT_Tag_Child = (NodeTag)TN_NodeChild.Tag;
 
-                                    String S_gAnswerId = _NT_Tag_Child.getS_Answer_Id_Real;
                                     DataTable DT_gAns = null;
 
                                     EventManager em = new EventManager();
