@@ -205,10 +205,9 @@ namespace DemoTree
                                 // The answer sits under a single-choice question: the unselected
                                 // siblings are removed through deleteNoneSelected. Hourglass nodes
                                 // keep their siblings.
-                                TreeDesignManager tdmDelete = new TreeDesignManager();
                                 if (NT_Tag.getS_Icon_Text != "urn:mindjet:Hourglass")
                                 {
-                                    tdmDelete.deleteNoneSelected(cTN_eNode);
+                                    tdm.deleteNoneSelected(cTN_eNode);
                                 }
 
                                 // An unchecked radio image (2) becomes checked (0). Other images
@@ -529,10 +528,9 @@ namespace DemoTree
                             else
                             {
 
-                                TreeDesignManager tdmDelete = new TreeDesignManager();
                                 if (NT_Tag.getS_Icon_Text != "urn:mindjet:Hourglass")
                                 {
-                                    tdmDelete.deleteNoneSelected(cTN_eNode);
+                                    tdm.deleteNoneSelected(cTN_eNode);
                                 }
 
                                 if (cTN_eNode.ImageIndex == 2)
@@ -864,10 +862,9 @@ namespace DemoTree
                         else
                         {
 
-                            TreeDesignManager tdmDelete = new TreeDesignManager();
                             if (NT_Tag.getS_Icon_Text != "urn:mindjet:Hourglass")
                             {
-                                tdmDelete.deleteNoneSelected(cTN_eNode);
+                                tdm.deleteNoneSelected(cTN_eNode);
                             }
 
                             if (cTN_eNode.ImageIndex == 2)
