@@ -330,11 +330,11 @@ namespace DemoTree
                                     cm.InsertAL_Condition(S_gAnswerIdSor, S_gAnswerText, S_gAnswerRealid);
                                 }
 
-                                ArrayList AL_2 = cm.AL_getArraylist();
+                                ArrayList AL_Condition = cm.AL_getArraylist();
                                 // The count of ticked siblings picks the follow-up question id out
                                 // of the condition list. The result is used below as a question
                                 // key.
-                                S_gQuestion = cm.S_DevideCondition(AL_2, I_Counter);
+                                S_gQuestion = cm.S_DevideCondition(AL_Condition, I_Counter);
 
                                 // Status 1 marks that nothing else was ticked. Any ticked sibling
                                 // gives status 0.
@@ -422,9 +422,9 @@ namespace DemoTree
                                                 // pop is only reached when the parent has no next
                                                 // sibling. The popped HourGlass gives both the tag
                                                 // and the parent to re-attach it to.
-                                                HourGlass NT_tmp = shgm.pop();
+                                                HourGlass HG_Popped = shgm.pop();
 
-                                                TreeNode TN_Child_Temp = tdm.createChildNode(NT_tmp.Get_NT_Node, NT_tmp.Get_TN_Parent);
+                                                TreeNode TN_Child_Temp = tdm.createChildNode(HG_Popped.Get_NT_Node, HG_Popped.Get_TN_Parent);
                                                 TN_Child_Temp.BackColor = Color.WhiteSmoke;
                                                 // Loading continues through GenerateNode. Unlike a
                                                 // click, GenerateNode does nothing on the first call
@@ -638,8 +638,8 @@ namespace DemoTree
 
                                     cm.InsertAL_Condition(S_gAnswerIdSor, S_gAnswerText, S_gAnswerRealid);
                                 }
-                                ArrayList AL_2 = cm.AL_getArraylist();
-                                S_gQuestion = cm.S_DevideCondition(AL_2, I_Counter);
+                                ArrayList AL_Condition = cm.AL_getArraylist();
+                                S_gQuestion = cm.S_DevideCondition(AL_Condition, I_Counter);
 
                                 if (I_Counter < 1)
                                 {
@@ -715,9 +715,9 @@ namespace DemoTree
                                             else
                                             {
                                                 StackHourGlassManager shgm = new StackHourGlassManager();
-                                                HourGlass NT_tmp = shgm.pop();
+                                                HourGlass HG_Popped = shgm.pop();
 
-                                                TreeNode TN_Child_Temp = tdm.createChildNode(NT_tmp.Get_NT_Node, NT_tmp.Get_TN_Parent);
+                                                TreeNode TN_Child_Temp = tdm.createChildNode(HG_Popped.Get_NT_Node, HG_Popped.Get_TN_Parent);
                                                 // The popped node is added and highlighted but not
                                                 // loaded; the user's click on it loads it.
                                                 TN_Child_Temp.BackColor = Color.WhiteSmoke;
@@ -972,8 +972,8 @@ namespace DemoTree
                                 cm.InsertAL_Condition(S_gAnswerIdSor, S_gAnswerText, S_gAnswerRealid);
                             }
 
-                            ArrayList AL_2 = cm.AL_getArraylist();
-                            S_gQuestion = cm.S_DevideCondition(AL_2, I_Counter);
+                            ArrayList AL_Condition = cm.AL_getArraylist();
+                            S_gQuestion = cm.S_DevideCondition(AL_Condition, I_Counter);
 
                             if (I_Counter < 1)
                             {
@@ -1049,9 +1049,9 @@ namespace DemoTree
                                         else
                                         {
                                             StackHourGlassManager shgm = new StackHourGlassManager();
-                                            HourGlass NT_tmp = shgm.pop();
+                                            HourGlass HG_Popped = shgm.pop();
 
-                                            TreeNode TN_Child_Temp = tdm.createChildNode(NT_tmp.Get_NT_Node, NT_tmp.Get_TN_Parent);
+                                            TreeNode TN_Child_Temp = tdm.createChildNode(HG_Popped.Get_NT_Node, HG_Popped.Get_TN_Parent);
                                             TN_Child_Temp.BackColor = Color.WhiteSmoke;
                                             // Recursion goes through GenerateNode, which can pop
                                             // again through its own dead-end path. Each pop
