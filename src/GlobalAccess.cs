@@ -34,7 +34,7 @@ namespace DemoTree
                 // a refused connection is caught below.
                 _wsCBD.saveCBDLog(PLACE, FLNAME, inActivity, "", DEPARTMENT, POSITION);
             }
-            catch (Exception ex){ }
+            catch (Exception){ }
         }
 
         /// <summary>
@@ -48,7 +48,7 @@ namespace DemoTree
                 _wsCBD.saveCBDLogCompleted += new saveCBDLogCompletedEventHandler(saveCBDLogCompleted);
                 _wsCBD.saveCBDLogAsync(PLACE, FLNAME, inActivity, inDetail, DEPARTMENT, POSITION);
             }
-            catch (Exception ex) { }
+            catch (Exception) { }
         }
     }
 }

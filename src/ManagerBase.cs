@@ -34,7 +34,7 @@ namespace DemoTree
                     RealQuestId = dr["ANSWER_ID_REAL"].ToString();
                 }
             }
-            catch (Exception exx)
+            catch (Exception)
             {
 
             }
@@ -66,7 +66,7 @@ namespace DemoTree
                     RealModuleId = dr["SERIE_ID_REAL"].ToString();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
